@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class EnvController : MonoBehaviour {
+
+	public GameObject prefeb;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	GameObject obj =(GameObject)Instantiate(prefeb,transform.position,Quaternion.identity);
+	}
+}
