@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MainMenuController : MonoBehaviour {
+	public GameObject MainMenuPanal;
+	public GameObject ModeSelection;
+}
