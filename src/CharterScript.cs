@@ -11,7 +11,7 @@ public class CharterScript : MonoBehaviour {
 		if(timer>=fireRate)
 		{
 			timer=0;
-			GameObject b=(GameObject)Instantiate(bullet,transform.position,Quaternion.identity);
+			GameObject b=Instantiate(bullet,transform.position,Quaternion.identity);
 			b.transform.LookAt(GameObject.FindWithTag("Player").transform);
 		}
 	}

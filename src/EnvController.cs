@@ -11,6 +11,6 @@ public class EnvController : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-	GameObject obj =(GameObject)Instantiate(prefeb,transform.position,Quaternion.identity);
+	Instantiate(prefeb,transform.position,Quaternion.identity);
 	}
 }

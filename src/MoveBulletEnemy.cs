@@ -25,7 +25,7 @@ public class MoveBulletEnemy : MonoBehaviour {
 		
 			foreach (ContactPoint contact in col.contacts)
 			{
-				GameObject NewSpark = ((GameObject)Instantiate(spark, contact.point, Quaternion.identity));
+				Instantiate(spark, contact.point, Quaternion.identity);
 				
 			}
 			
