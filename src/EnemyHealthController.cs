@@ -34,7 +34,7 @@ public class EnemyHealthController : MonoBehaviour {
 	void Update () {
 			if(transform.tag =="Enemy")
 			{
-				health.fillAmount =(healthValue)*0.01f;
+				health.fillAmount =healthValue*0.01f;
 				
 								
 				if(healthValue<=0 && isHealthZero== false)
@@ -97,7 +97,7 @@ public class EnemyHealthController : MonoBehaviour {
 					{
 						transform.tag="Dead";
 					}
-					health.fillAmount =(0);
+					health.fillAmount =0;
 					transform.GetComponent<EnemyVehicalControls>().TyerControl();
 				
 				}
@@ -122,7 +122,7 @@ public class EnemyHealthController : MonoBehaviour {
 		try
 		{
 		health.gameObject.transform.parent.parent.gameObject.SetActive(false);
-		transform.transform.GetChild(3).gameObject.SetActive(true);
+		transform.GetChild(3).gameObject.SetActive(true);
 		}
 		catch{}
 				

@@ -19,7 +19,7 @@ public class Level2controller : MonoBehaviour {
 	void Awake () {
 	 WayCount=0;
 	Debug.Log("Change Texture"+ GlobalGameHandler.LevelNo);
-	Player=GameObject.FindWithTag("Player").gameObject;
+	Player=GameObject.FindWithTag("Player");
 	
 	Debug.Log("Change Texture"+ GlobalGameHandler.LevelNo);
 	if(GlobalGameHandler.LevelNo==2)

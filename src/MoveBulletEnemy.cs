@@ -6,8 +6,7 @@ public class MoveBulletEnemy : MonoBehaviour {
 	public GameObject spark;
 	// Use this for initialization
 	void Start () {
-	Destroy
-		(gameObject,10);
+	Destroy(gameObject,10);
 	}
 	
 	// Update is called once per frame
