@@ -65,7 +65,7 @@ public class EnemyHealthController : MonoBehaviour {
 				{
 					transform.GetComponent<Rigidbody>().useGravity=true;
 					
-					StartCoroutine(waitfoRotate());
+					StartCoroutine(waitForRotate());
 				}
 				GlobalGameHandler.LevelTargetCount--;
 				isHealthZero=true;
@@ -108,7 +108,7 @@ public class EnemyHealthController : MonoBehaviour {
 		
 	}
 	
-    IEnumerator waitfoRotate()
+    IEnumerator waitForRotate()
     {
 		yield return new WaitForSeconds(3);
 		
