@@ -16,9 +16,9 @@ public class EnemyScript : MonoBehaviour {
 		if(c.collider.gameObject.tag=="Robot")
 		{
 			Debug.Log("Hit Direction");
-		Vector3 forward = c.contacts[0].point-transform.position;
-			forward = -forward.normalized;
-			GetComponent<Rigidbody>().AddForce(forward * force);
+		Vector3 direction = c.contacts[0].point-transform.position;
+			direction = -direction.normalized;
+			GetComponent<Rigidbody>().AddForce(direction * force);
 		}
 	}
 }
